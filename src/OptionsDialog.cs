@@ -65,7 +65,7 @@ namespace PhylloTree {
 		private System.Windows.Forms.ComboBox colourTypeCB;
 		private System.Windows.Forms.ComboBox individualCCB;
 		private System.Windows.Forms.NumericUpDown individualUD;
-		public event PhylloTree.ChangedEventHandler Changed;
+		public event ChangedEventHandler Changed;
         private System.Windows.Forms.Form parent;
         private System.Windows.Forms.Label label9;
         private System.Windows.Forms.NumericUpDown CorrectionFactorNUD;
@@ -130,7 +130,7 @@ namespace PhylloTree {
         /// Also sets initial values for basically all GUI elements.
         /// </summary>
 		private void InitializeComponent() {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PhylloTree.OptionsDialog));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(OptionsDialog));
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.tabPage2 = new System.Windows.Forms.TabPage();
             this.groupBox5 = new System.Windows.Forms.GroupBox();

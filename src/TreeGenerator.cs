@@ -770,7 +770,7 @@ namespace PhylloTree
 			Vector3d z = new Vector3d(grandparent.Center - center);
 			StraightLine3d debugLine = new StraightLine3d( center, z);
 			Point3d nodeCenter = new Point3d();
-			int anzahl = currentNodePlane.intersect(debugLine, out nodeCenter);
+			int anzahl = currentNodePlane.intersect(debugLine, ref nodeCenter);
 
 			// Only return value 2 counts as a valid intersection; otherwise the distance stays 0.
 			if (anzahl==2)
