@@ -70,6 +70,8 @@ namespace PhylloTree {
         private System.Windows.Forms.Label label9;
         private System.Windows.Forms.NumericUpDown CorrectionFactorNUD;
         private System.Windows.Forms.Button saveButton;
+        private System.Windows.Forms.Button saveEpsButton;
+        private System.Windows.Forms.Button savePdfButton;
         private System.Windows.Forms.Label label10;
         public System.Windows.Forms.TextBox treeInfoBox;
         private System.Windows.Forms.Label label11;
@@ -196,6 +198,8 @@ namespace PhylloTree {
             this.treeInfoBox = new System.Windows.Forms.TextBox();
             this.label10 = new System.Windows.Forms.Label();
             this.saveButton = new System.Windows.Forms.Button();
+            this.saveEpsButton = new System.Windows.Forms.Button();
+            this.savePdfButton = new System.Windows.Forms.Button();
             this.browseButton = new System.Windows.Forms.Button();
             this.loadButton = new System.Windows.Forms.Button();
             this.pathBox = new System.Windows.Forms.TextBox();
@@ -838,6 +842,8 @@ namespace PhylloTree {
             this.tabPage1.Controls.Add(this.treeInfoBox);
             this.tabPage1.Controls.Add(this.label10);
             this.tabPage1.Controls.Add(this.saveButton);
+            this.tabPage1.Controls.Add(this.saveEpsButton);
+            this.tabPage1.Controls.Add(this.savePdfButton);
             this.tabPage1.Controls.Add(this.browseButton);
             this.tabPage1.Controls.Add(this.loadButton);
             this.tabPage1.Controls.Add(this.pathBox);
@@ -973,6 +979,24 @@ namespace PhylloTree {
             this.saveButton.TabIndex = 4;
             this.saveButton.Text = "Save to .tif";
             this.saveButton.Click += new System.EventHandler(this.saveButton_Click);
+            // 
+            // saveEpsButton
+            // 
+            this.saveEpsButton.Location = new System.Drawing.Point(104, 296);
+            this.saveEpsButton.Name = "saveEpsButton";
+            this.saveEpsButton.Size = new System.Drawing.Size(80, 32);
+            this.saveEpsButton.TabIndex = 16;
+            this.saveEpsButton.Text = "Save to .eps";
+            this.saveEpsButton.Click += new System.EventHandler(this.saveEpsButton_Click);
+            // 
+            // savePdfButton
+            // 
+            this.savePdfButton.Location = new System.Drawing.Point(192, 296);
+            this.savePdfButton.Name = "savePdfButton";
+            this.savePdfButton.Size = new System.Drawing.Size(80, 32);
+            this.savePdfButton.TabIndex = 17;
+            this.savePdfButton.Text = "Save to .pdf";
+            this.savePdfButton.Click += new System.EventHandler(this.savePdfButton_Click);
             // 
             // browseButton
             // 
@@ -1449,6 +1473,20 @@ namespace PhylloTree {
             int type = 0;
             EventObject eo = new EventObject("savetif");
             eo.IntValue = type;
+            OnChanged(eo);
+        }
+
+        private void saveEpsButton_Click(object sender, EventArgs e) {
+            // gl2ps format 2 writes .eps.
+            EventObject eo = new EventObject("saveps");
+            eo.IntValue = 2;
+            OnChanged(eo);
+        }
+
+        private void savePdfButton_Click(object sender, EventArgs e) {
+            // gl2ps format 4 writes .pdf.
+            EventObject eo = new EventObject("saveps");
+            eo.IntValue = 4;
             OnChanged(eo);
         }
         #endregion
