@@ -21,6 +21,7 @@ namespace PhylloTree {
 		private System.Windows.Forms.RadioButton cubeButton;
 		private System.Windows.Forms.GroupBox groupBox1;
 		private System.Windows.Forms.RadioButton tetrahedronButton;
+		private System.Windows.Forms.RadioButton pseudoSphereButton;
 		private System.Windows.Forms.GroupBox groupBox2;
 		private System.Windows.Forms.GroupBox groupBox3;
 		private System.Windows.Forms.TextBox angleTextBox;
@@ -176,6 +177,7 @@ namespace PhylloTree {
             this.label8 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.tetrahedronButton = new System.Windows.Forms.RadioButton();
+            this.pseudoSphereButton = new System.Windows.Forms.RadioButton();
             this.cubeButton = new System.Windows.Forms.RadioButton();
             this.nodeSizer = new System.Windows.Forms.NumericUpDown();
             this.label7 = new System.Windows.Forms.Label();
@@ -657,6 +659,7 @@ namespace PhylloTree {
             this.groupBox1.Controls.Add(this.label8);
             this.groupBox1.Controls.Add(this.label3);
             this.groupBox1.Controls.Add(this.tetrahedronButton);
+            this.groupBox1.Controls.Add(this.pseudoSphereButton);
             this.groupBox1.Controls.Add(this.cubeButton);
             this.groupBox1.Controls.Add(this.nodeSizer);
             this.groupBox1.Controls.Add(this.label7);
@@ -710,6 +713,15 @@ namespace PhylloTree {
             this.tetrahedronButton.TabIndex = 2;
             this.tetrahedronButton.Text = "Tetrahedron";
             this.tetrahedronButton.CheckedChanged += new System.EventHandler(this.tetrahedronButton_CheckedChanged);
+            // 
+            // pseudoSphereButton
+            // 
+            this.pseudoSphereButton.Location = new System.Drawing.Point(184, 56);
+            this.pseudoSphereButton.Name = "pseudoSphereButton";
+            this.pseudoSphereButton.Size = new System.Drawing.Size(96, 16);
+            this.pseudoSphereButton.TabIndex = 10;
+            this.pseudoSphereButton.Text = "Pseudosphere";
+            this.pseudoSphereButton.CheckedChanged += new System.EventHandler(this.pseudoSphereButton_CheckedChanged);
             // 
             // cubeButton
             // 

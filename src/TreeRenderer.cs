@@ -330,13 +330,12 @@ namespace PhylloTree
 			Console.WriteLine("Creating node display list ... ");
 			
 			// The primitive type must match the vertex count each shape emits: 4 per face for
-			// cubes, 3 per triangle for tetrahedra. Pseudosphere quads are emitted in groups of 4
-			// but fall under GL_TRIANGLES here.
-			if(nodeshape == (int)Node_Shape.CUBE){
+			// cubes and pseudosphere quads, 3 per triangle for tetrahedra.
+			if(nodeshape == (int)Node_Shape.CUBE || nodeshape == (int) Node_Shape.PSEUDOSPHERE){
 				Gl.glBegin(Gl.GL_QUADS);
 				drawNode(tree.Root,0);
 				Gl.glEnd(); // done collecting quads
-			} else if (nodeshape == (int) Node_Shape.TETRAHEDRON || nodeshape == (int) Node_Shape.PSEUDOSPHERE){
+			} else if (nodeshape == (int) Node_Shape.TETRAHEDRON){
 				Gl.glBegin(Gl.GL_TRIANGLES);
 				drawNode(tree.Root,0);
 				Gl.glEnd(); // done collecting triangles
@@ -604,7 +603,11 @@ namespace PhylloTree
 		    }		
 		}
 		
-		private void drawSphereQuad(Point3d c1,Point3d c2,Point3d c3,Point3d c4)
+		/// <summary>
+		/// The corners are points of the unit cube; each is drawn where its direction meets the
+		/// sphere of radius halfsize around center, with that direction as its normal.
+		/// </summary>
+		private void drawSphereQuad(Point3d c1,Point3d c2,Point3d c3,Point3d c4,Point3d center,double halfsize)
 		{
 			
 			Vector3d v1 = new Vector3d(c1);
@@ -617,38 +620,38 @@ namespace PhylloTree
 			v4.Normalize();
 			
 			Gl.glNormal3d(v1.X,v1.Y,v1.Z);
-			Gl.glVertex3d(c1.X,c1.Y,c1.Z);
+			Gl.glVertex3d(center.X + halfsize * v1.X,center.Y + halfsize * v1.Y,center.Z + halfsize * v1.Z);
 			Gl.glNormal3d(v2.X,v2.Y,v2.Z);
-			Gl.glVertex3d(c2.X,c2.Y,c2.Z);
+			Gl.glVertex3d(center.X + halfsize * v2.X,center.Y + halfsize * v2.Y,center.Z + halfsize * v2.Z);
 			Gl.glNormal3d(v3.X,v3.Y,v3.Z);
-			Gl.glVertex3d(c3.X,c3.Y,c3.Z);
+			Gl.glVertex3d(center.X + halfsize * v3.X,center.Y + halfsize * v3.Y,center.Z + halfsize * v3.Z);
 			Gl.glNormal3d(v4.X,v4.Y,v4.Z);
-			Gl.glVertex3d(c4.X,c4.Y,c4.Z);
+			Gl.glVertex3d(center.X + halfsize * v4.X,center.Y + halfsize * v4.Y,center.Z + halfsize * v4.Z);
 				
 		}
 		/// <summary>
 		/// Splits the quad into four using edge midpoints and a centre point. After rek levels this
 		/// yields 4^rek quads; depth 5 gives 1024 per cube face.
 		/// </summary>
-		private void sphereRecursion(Point3d c1,Point3d c2,Point3d c3,Point3d c4,int rek){
+		private void sphereRecursion(Point3d c1,Point3d c2,Point3d c3,Point3d c4,int rek,Point3d center,double halfsize){
 			
 			if(rek > 0)
 			{
-				// The midpoints are not projected back onto the sphere. Only the normals are
-				// normalized, so the surface stays flat and looks round only through shading.
+				// The midpoints stay on the cube face; drawSphereQuad projects them onto the
+				// sphere.
 				Point3d p1 = new Point3d(0.5 * (c2.X + c1.X),0.5 * (c2.Y + c1.Y),0.5 * (c2.Z + c1.Z));
 				Point3d p2 = new Point3d(0.5 * (c2.X + c3.X),0.5 * (c2.Y + c3.Y),0.5 * (c2.Z + c3.Z));
 				Point3d p3 = new Point3d(0.5 * (c3.X + c4.X),0.5 * (c3.Y + c4.Y),0.5 * (c3.Z + c4.Z));
 				Point3d p4 = new Point3d(0.5 * (c4.X + c1.X),0.5 * (c4.Y + c1.Y),0.5 * (c4.Z + c1.Z));
 				Point3d pm = new Point3d(0.5 * (p1.X + p3.X),0.5 * (p1.Y + p3.Y),0.5 * (p1.Z + p3.Z));
 				
-				sphereRecursion(c1,p1,pm,p4,rek-1);
-				sphereRecursion(p4,pm,p3,c4,rek-1);
-				sphereRecursion(p1,c2,p2,pm,rek-1);
-				sphereRecursion(pm,p2,c3,p3,rek-1);				
+				sphereRecursion(c1,p1,pm,p4,rek-1,center,halfsize);
+				sphereRecursion(p4,pm,p3,c4,rek-1,center,halfsize);
+				sphereRecursion(p1,c2,p2,pm,rek-1,center,halfsize);
+				sphereRecursion(pm,p2,c3,p3,rek-1,center,halfsize);				
 				
 			}else{
-				drawSphereQuad(c1,c2,c3,c4);
+				drawSphereQuad(c1,c2,c3,c4,center,halfsize);
 			}
 			
 
@@ -659,12 +662,12 @@ namespace PhylloTree
 			
 			// The six cube faces are subdivided, so each call emits 6*1024 quads, which is 24576
 			// vertices.
-			sphereRecursion(cubePoints[0],cubePoints[1],cubePoints[3],cubePoints[2],depth);
-			sphereRecursion(cubePoints[5],cubePoints[4],cubePoints[6],cubePoints[7],depth);
-			sphereRecursion(cubePoints[6],cubePoints[2],cubePoints[3],cubePoints[7],depth);
-			sphereRecursion(cubePoints[0],cubePoints[4],cubePoints[5],cubePoints[1],depth);
-			sphereRecursion(cubePoints[0],cubePoints[2],cubePoints[6],cubePoints[4],depth);
-			sphereRecursion(cubePoints[3],cubePoints[1],cubePoints[5],cubePoints[7],depth);
+			sphereRecursion(cubePoints[0],cubePoints[1],cubePoints[3],cubePoints[2],depth,center,halfsize);
+			sphereRecursion(cubePoints[5],cubePoints[4],cubePoints[6],cubePoints[7],depth,center,halfsize);
+			sphereRecursion(cubePoints[6],cubePoints[2],cubePoints[3],cubePoints[7],depth,center,halfsize);
+			sphereRecursion(cubePoints[0],cubePoints[4],cubePoints[5],cubePoints[1],depth,center,halfsize);
+			sphereRecursion(cubePoints[0],cubePoints[2],cubePoints[6],cubePoints[4],depth,center,halfsize);
+			sphereRecursion(cubePoints[3],cubePoints[1],cubePoints[5],cubePoints[7],depth,center,halfsize);
 			
 		}
 	}
