@@ -55,6 +55,8 @@ namespace PhylloTree
 					         Hashtable attributesElement = new Hashtable();
 					         string element_uri = reader.NamespaceURI;
 					         string element_name = reader.Name;
+					         // Read before the attributes move the reader off the element.
+					         bool isEmptyElement = reader.IsEmptyElement;
 					         if(reader.HasAttributes)
 					         {
 					            // Attributes are collected but StartElement ignores them. A
@@ -67,6 +69,9 @@ namespace PhylloTree
 					            }
 					         }
 					         StartElement(element_uri,element_name,element_name,attributesElement);
+					         // An empty element such as <leaf/> has no EndElement of its own.
+					         if(isEmptyElement)
+					            EndElement(element_uri,element_name,attributesElement);
 							
 					         break;
 					         
