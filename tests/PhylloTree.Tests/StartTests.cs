@@ -1,25 +1,37 @@
+using System.Linq;
 using Xunit;
 
 namespace PhylloTree.Tests
 {
-	public class StartTests
+	public class StartTests : IClassFixture<ProgramFixture>
 	{
-		[Fact]
-		public void TheRendererBuildsAndLaysOutTheDemoTree()
-		{
-			TreeGenerator generator = new TreeRenderer().getTreeGenerator();
-			PhylloTree tree = generator.Tree;
+		private readonly ProgramFixture program;
 
-			Assert.Equal(5101, tree.getTotalNodes(false));
-			Assert.Equal(2, tree.Depth);
-			Point3d[] positions = generator.getEdgeVertexList();
-			Assert.Equal(5101, positions.Length);
-			foreach (PhylloNode node in tree.getNodesInLevelOrder(false))
+		public StartTests(ProgramFixture program)
+		{
+			this.program = program;
+		}
+
+		[Fact]
+		public void TheDemoTreeIsLaidOutDrawnAndDescribedInTheInfoBox()
+		{
+			program.Run(() =>
 			{
-				Assert.Equal(0.0, node.Center.Distance(positions[node.ID]));
-				Assert.False(double.IsNaN(node.Center.X + node.Center.Y + node.Center.Z));
-			}
-			Assert.NotEqual(positions[1].X, positions[2].X);
+				Assert.Equal("PhylloTree", program.Window.Text);
+				Assert.Contains("Number of Nodes:  5101", program.Options.treeInfoBox.Text);
+				Assert.Contains("Depth:  2", program.Options.treeInfoBox.Text);
+
+				PhylloTree tree = program.Generator.Tree;
+				Point3d[] positions = program.Generator.getEdgeVertexList();
+				Assert.Equal(5101, positions.Length);
+				foreach (PhylloNode node in tree.getNodesInLevelOrder(false))
+					Assert.Equal(0.0, node.Center.Distance(positions[node.ID]));
+				Assert.Equal(5101, positions.Select(p => p.ToString()).Distinct().Count());
+
+				// The nodes in the Heated Object colours.
+				int[] scale = HeatedObject.rgb.Select(ProgramFixture.Rgb).ToArray();
+				Assert.True(program.Picture().Keys.Count(colour => scale.Contains(colour) && colour != 0xFFFFFF) > 10);
+			});
 		}
 	}
 }
