@@ -1095,9 +1095,7 @@ namespace PhylloTree {
 			float f = theValue/2.0f;
 			angleTextBox.Text = Convert.ToString(f);
 			// A value picked on the slider matches no preset, so all preset buttons are cleared.
-			// Clearing a checked preset raises its CheckedChanged, which sends that preset's angle
-			// before this handler sends the slider's angle. The slider's value is the one sent
-			// last.
+			// A preset's CheckedChanged acts only when its button becomes checked.
 			RBangle137_5.Checked = false;
 			RBangle21_5.Checked = false;
 			RBangle57_5.Checked = false;
@@ -1201,9 +1199,11 @@ namespace PhylloTree {
 		}
 
 		private void RBangle137_5_CheckedChanged(object sender, System.EventArgs e) {
+			// This handler also runs when the button is unchecked; only a checked preset acts.
+			if(!this.RBangle137_5.Checked)
+				return;
 			this.angleTextBox.Text = Convert.ToString(137.5f);
-			// Keeps the slider in half degrees: 137.5 becomes 275. This handler also runs when the
-			// button is unchecked, so it re-sends its own angle then as well.
+			// Keeps the slider in half degrees: 137.5 becomes 275.
 			this.angleSlider.Value = (int)(2.0f*137.5f);
 			EventObject e2 = new EventObject("angle");
 			e2.FloatValue = 137.5f;
@@ -1211,6 +1211,8 @@ namespace PhylloTree {
 		}
 
 		private void RBangle93_CheckedChanged(object sender, System.EventArgs e) {
+			if(!this.RBangle93.Checked)
+				return;
 			this.angleTextBox.Text = Convert.ToString(93.0f);
 			this.angleSlider.Value = (int)(2.0f*93.0f);
 			EventObject e2 = new EventObject("angle");
@@ -1219,6 +1221,8 @@ namespace PhylloTree {
 		}
 
 		private void RBangle57_5_CheckedChanged(object sender, System.EventArgs e) {
+			if(!this.RBangle57_5.Checked)
+				return;
 			this.angleTextBox.Text = Convert.ToString(57.5f);
 			this.angleSlider.Value = (int)(2.0f*57.5f);
 			EventObject e2 = new EventObject("angle");
@@ -1227,6 +1231,8 @@ namespace PhylloTree {
 		}
 
 		private void RBangle21_5_CheckedChanged(object sender, System.EventArgs e) {
+			if(!this.RBangle21_5.Checked)
+				return;
 			this.angleTextBox.Text = Convert.ToString(21.5f);
 			this.angleSlider.Value = (int)(2.0f*21.5f);
 			EventObject e2 = new EventObject("angle");
@@ -1289,18 +1295,16 @@ namespace PhylloTree {
 			if(e.KeyChar == '\x000D') {
 				string text = TBlevelDistance.Text;
 				try {
-					// The text is cut to a whole number and written to the slider without dividing
-					// by ten, so "3.0" puts the slider at 3. The scroll handler reads the same
-					// slider as tenths, so it treats 3 as 0.3.
-					int i = (int)Convert.ToDouble(text);
-					levelDistSlider.Value = i;
+					// The typed value goes on as typed; the slider counts tenths, so "3.0" puts
+					// it at 30.
+					float f = (float)Convert.ToDouble(text);
+					levelDistSlider.Value = (int)(10.0f*f);
 					EventObject e2 = new EventObject("leveldistance");
-					e2.FloatValue = i;
+					e2.FloatValue = f;
 					OnChanged(e2);
 				} catch (FormatException ex) {
-					// Restores the raw slider value. The scroll handler shows the same value
-					// divided by ten.
-					float f = levelDistSlider.Value;
+					// Restores the box from the slider, in tenths.
+					float f = levelDistSlider.Value/10.0f;
 					TBlevelDistance.Text = Convert.ToString(f);
 					Console.WriteLine(ex);
 				}

@@ -39,6 +39,9 @@ namespace PhylloTree.Tests
 				program.Raise("angleTextBox_KeyPress", Enter);
 				Assert.Equal(45, program.Generator.Angle);
 				Assert.False(program.Control<RadioButton>("RBangle21_5").Checked);
+				// Clearing the preset leaves the typed angle in the box and on the slider.
+				Assert.Equal("45", text.Text);
+				Assert.Equal(90, slider.Value);
 
 				// Text that is no number restores the box from the slider.
 				text.Text = "wide";
@@ -102,13 +105,14 @@ namespace PhylloTree.Tests
 				program.Raise("levelDistSlider_Scroll", EventArgs.Empty);
 				Assert.Equal(4.5, program.Generator.LevelDistance, 6);
 				Assert.Equal("4.5", distanceText.Text);
-				distanceText.Text = "6";
+				distanceText.Text = "6.5";
 				program.Raise("TBlevelDistance_KeyPress", Enter);
-				Assert.Equal(6, program.Generator.LevelDistance);
+				Assert.Equal(6.5, program.Generator.LevelDistance, 6);
+				Assert.Equal(65, distanceSlider.Value);
 				distanceText.Text = "far";
 				program.Raise("TBlevelDistance_KeyPress", Enter);
-				Assert.Equal("6", distanceText.Text);
-				Assert.Equal(6, program.Generator.LevelDistance);
+				Assert.Equal("6.5", distanceText.Text);
+				Assert.Equal(6.5, program.Generator.LevelDistance, 6);
 
 				double c = root.getChildAt(0).getChildAt(0).C;
 				program.Control<NumericUpDown>("CorrectionFactorNUD").Value = 0.5m;
