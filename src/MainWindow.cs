@@ -246,7 +246,7 @@ namespace PhylloTree
         Cursor.Hide();
       }
       // The projection is set before InitGL so the first frame uses the right aspect ratio.
-      ReSizeGLScene(width, height);
+      ReSizeGLScene(form.ClientSize.Width, form.ClientSize.Height);
 
       if (!InitGL()) 
       {
@@ -716,7 +716,7 @@ namespace PhylloTree
 
     private void Form_Resize(object sender, System.EventArgs e) 
     {
-      ReSizeGLScene(form.Width, form.Height);
+      ReSizeGLScene(form.ClientSize.Width, form.ClientSize.Height);
     }
 
 

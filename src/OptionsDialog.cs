@@ -1247,8 +1247,8 @@ namespace PhylloTree {
 				try {
 					f = (float)Convert.ToDouble(text);
 					// Typed angles go onto the half-degree slider. Anything above 180 or below 0
-					// exceeds the slider range, and TrackBar throws ArgumentOutOfRangeException,
-					// which the FormatException catch does not handle.
+					// exceeds the slider range, and TrackBar throws an ArgumentException
+					// before the angle is sent.
 					this.angleSlider.Value = (int)(2.0f*f);
 					RBangle137_5.Checked = false;
 					RBangle21_5.Checked = false;
@@ -1257,9 +1257,9 @@ namespace PhylloTree {
 					EventObject e2 = new EventObject("angle");
 					e2.FloatValue = f;
 					OnChanged(e2);
-				} catch (FormatException ex) {
-					// When the text cannot be parsed, the box is restored from the slider's
-					// current angle.
+				} catch (Exception ex) when (ex is FormatException || ex is ArgumentException) {
+					// When the text cannot be parsed or lies outside 0..180, the box is restored
+					// from the slider's current angle.
 					f = angleSlider.Value/2.0f;
 					this.angleTextBox.Text = Convert.ToString(f);
 					Console.WriteLine(ex);
@@ -1296,13 +1296,13 @@ namespace PhylloTree {
 				string text = TBlevelDistance.Text;
 				try {
 					// The typed value goes on as typed; the slider counts tenths, so "3.0" puts
-					// it at 30.
+					// it at 30. A value outside the slider's 0..20 throws before it is sent.
 					float f = (float)Convert.ToDouble(text);
 					levelDistSlider.Value = (int)(10.0f*f);
 					EventObject e2 = new EventObject("leveldistance");
 					e2.FloatValue = f;
 					OnChanged(e2);
-				} catch (FormatException ex) {
+				} catch (Exception ex) when (ex is FormatException || ex is ArgumentException) {
 					// Restores the box from the slider, in tenths.
 					float f = levelDistSlider.Value/10.0f;
 					TBlevelDistance.Text = Convert.ToString(f);
@@ -1321,8 +1321,17 @@ namespace PhylloTree {
 		}
 
 		private void cTextBox_TextChanged(object sender, System.EventArgs e) {
-			double d = Convert.ToDouble(cTextBox.Text);
-			this.cSlider.Value = (int)(d*10);
+			double d;
+			try {
+				d = Convert.ToDouble(cTextBox.Text);
+			} catch (FormatException ex) {
+				// Text that is no number yet, such as an emptied box, sends nothing.
+				Console.WriteLine(ex);
+				return;
+			}
+			// The slider ends at 0.0 and 10.0; a C beyond them, as Level 1's per-level value
+			// allows, is sent as typed with the slider at its end.
+			this.cSlider.Value = Math.Max(cSlider.Minimum, Math.Min(cSlider.Maximum, (int)(d*10)));
 			EventObject e2 = new EventObject("c");
 			e2.FloatValue = (float)d;
 			OnChanged(e2);
@@ -1387,26 +1396,25 @@ namespace PhylloTree {
 			int min = (int)this.minCS.Value;
 			int max = (int)this.maxCS.Value;
 			// Keeps min below max. The correction sets minCS.Value, which re-enters this handler,
-			// and the outer call then still sends the value read before the correction. With max
-			// 100 and min 100, min becomes 99, but this call reports 100.
+			// so both calls send the corrected value: with max 100 and min 100, min becomes 99.
 			if(min >= max)
 				this.minCS.Value = max-1;
 
 			EventObject e2 = new EventObject("minCS");
-			e2.FloatValue = min;
+			e2.FloatValue = (int)this.minCS.Value;
 			OnChanged(e2);
 		}
 
 		private void maxCS_ValueChanged(object sender, System.EventArgs e) {
 			int min = (int)this.minCS.Value; 
 			int max = (int)this.maxCS.Value;
-			// Mirror of the minCS rule: max is kept above min. The re-entrant call reports the
-			// corrected value, and the outer call reports the stale one afterwards.
+			// Mirror of the minCS rule: max is kept above min, and both calls report the
+			// corrected value.
 			if(max <= min)
 				this.maxCS.Value = min+1;
 
 			EventObject e2 = new EventObject("maxCS");
-			e2.FloatValue = max;
+			e2.FloatValue = (int)this.maxCS.Value;
 			// The selected scale index travels with the new maximum, so the receiver can tell
 			// which scale the range belongs to.
 			e2.ObjectValue = this.csBox.SelectedIndex;
@@ -1442,11 +1450,12 @@ namespace PhylloTree {
 			if(!(individualCCB.SelectedIndex == -1)) {
 				// Stores the value for the selected level, so setTreeDepth must have run first;
 				// the depth it was given fixes which indices are valid. Index 1 also drives the
-				// main C controls, so picking Level 1 and typing 2.5 moves cSlider to 25.
+				// main C controls, so picking Level 1 and typing 2.5 moves cSlider to 25; a value
+				// above 10 leaves it at its end.
 				individualCs[this.individualCCB.SelectedIndex] = (float)individualUD.Value;
 				if(individualCCB.SelectedIndex == 1) {
 					this.cTextBox.Text = Convert.ToString((float)individualUD.Value);
-					this.cSlider.Value = (int)((float)individualUD.Value*10);
+					this.cSlider.Value = Math.Min(cSlider.Maximum, (int)((float)individualUD.Value*10));
 				}
 				EventObject e2 = new EventObject("individualC");
 				e2.IntValue =  individualCCB.SelectedIndex;

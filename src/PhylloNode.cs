@@ -104,6 +104,9 @@ namespace PhylloTree
 		public void removeChild( PhylloNode node)
 		{
 			children.Remove( node);
+			// The detached node heads a tree of its own: no parent, and levels counted from 0.
+			node.setParent( null);
+			resetLevel( node, 0);
 		}
 				
 		public int getChildCount()

@@ -24,12 +24,12 @@ namespace PhylloTree
 		private float nodeSize = (float)0.04;
 		private float edgeWidth = (float)0.5;
 		/// <summary>
-		/// These are static, so every TreeRenderer writes to the same list ids. They are generated
-		/// when the class is first used, so a current GL context must already exist at that point.
+		/// Each TreeRenderer has its own list ids, generated when it is made, so a current GL
+		/// context must already exist at that point.
 		/// </summary>
-		private static int edgeListId = Gl.glGenLists(1);		
-		private static int nodeListId = Gl.glGenLists(1);
-		private static int auxListId = Gl.glGenLists(1);
+		private int edgeListId = Gl.glGenLists(1);		
+		private int nodeListId = Gl.glGenLists(1);
+		private int auxListId = Gl.glGenLists(1);
 		
 		private int colorscale = 8;
 		private int colourLeftBorder = 0;
@@ -459,18 +459,18 @@ namespace PhylloTree
 		/// <param name="n">The position in the child list.</param>
 		private void setColor(PhylloNode node, int n){
 			
-			// BY_LEVEL and BY_SUBTREE change the colour only when the level differs from the
-			// previous node. Siblings after the first at the same level keep the colour already
-			// set.
-			if(oldLevel != node.Level){
+			// BY_LEVEL changes the colour only when the level differs from the previous node, so
+			// siblings keep the colour already set. BY_SUBTREE gives each level 1 node its own
+			// colour, and deeper nodes keep their subtree's.
+			if(oldLevel != node.Level || colouring == (int) Colouring_Type.BY_SUBTREE){
 			
 				if(colouring == (int) Colouring_Type.BY_LEVEL){
 					
 					int length = ColorMaxValue - ColorMinValue;
 					// The range is split evenly by depth. For example, 0..255 with depth 4 gives
-					// step 63, and level 2 uses index 126. Integer division truncates, and a depth
-					// of 0 would throw.
-					int step = length / treeGenerator.Tree.Depth;			
+					// step 63, and level 2 uses index 126. Integer division truncates; a tree of
+					// one node, depth 0, takes the minimum.
+					int step = length / Math.Max(1, treeGenerator.Tree.Depth);			
 					int v = ColorMinValue + (step * node.Level);
 				
 					Gl.glColor3d(ColorScale.rgb[v].getR(),ColorScale.rgb[v].getG(),ColorScale.rgb[v].getB()); //normal

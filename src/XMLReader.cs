@@ -38,14 +38,16 @@ namespace PhylloTree
 		/// </param>
 		public PhylloTree parseURL(string strUrl)
 		{
+			XmlTextReader reader = null;
 			try {
 
-					XmlTextReader reader = new XmlTextReader(strUrl);
+					reader = new XmlTextReader(strUrl);
 					reader.DtdProcessing = DtdProcessing.Ignore;
-					// The counter and root are reset on each call, so node ids start at 0 for
-					// every parsed file. The error flag is not reset here.
+					// The counter, root and error flag are reset on each call, so node ids start
+					// at 0 for every parsed file and an earlier failure does not carry over.
 					nrNodes = 0;
 					root = null;		
+					error = false;
 					
 					while(reader.Read())
 					{
@@ -95,10 +97,13 @@ namespace PhylloTree
 			}catch (XmlException e){
 				error = true;
 				Console.WriteLine("error occured: " + e.Message);
+			}finally{
+				if(reader != null)
+					reader.Close();
 			}
 			// Only an XmlException sets the error flag. A file with no branch or leaf element
-			// still returns a PhylloTree whose root is null.
-			if(!error)
+			// holds no tree and, like a failed parse, returns null.
+			if(!error && root != null)
 				return new PhylloTree(root);
 			return null;
 		}
@@ -133,6 +138,9 @@ namespace PhylloTree
 					root = new PhylloNode(nrNodes);
 					currentNode = root;
 					currentParent = root;
+				}else if(currentParent == null){
+					// A second top-level node after the root has closed: the file holds no single tree.
+					throw new XmlException("more than one root node");
 				}else{
 					PhylloNode child = new PhylloNode(nrNodes);
 					// The new node becomes the parent for any elements nested inside it.

@@ -26,6 +26,7 @@ namespace Tao.Platform.Windows
 				.Invoke(null, new object[] { hWnd });
 			if (hwnd == null)
 				return IntPtr.Zero;
+			Glx.Client = Control.FromHandle(hWnd);
 			return (IntPtr)hwnd.GetType().GetProperty("ClientWindow", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(hwnd, null);
 		}
 
@@ -100,8 +101,17 @@ namespace Tao.Platform.Windows
 			return pixelFormat != 0 && Glx.Visual != IntPtr.Zero;
 		}
 
+		/// <summary>
+		/// Mono can leave the client X window larger than the form's client area, by the window
+		/// manager's frame; it is first trimmed to the client area, as a Win32 window's DC is.
+		/// </summary>
 		public static bool SwapBuffers(IntPtr deviceContext)
 		{
+			IntPtr root;
+			int x, y, width, height, border, depth;
+			Glx.XGetGeometry(Glx.Display, deviceContext, out root, out x, out y, out width, out height, out border, out depth);
+			if (width != Glx.Client.ClientSize.Width || height != Glx.Client.ClientSize.Height)
+				Glx.XResizeWindow(Glx.Display, deviceContext, Glx.Client.ClientSize.Width, Glx.Client.ClientSize.Height);
 			Glx.glXSwapBuffers(Glx.Display, deviceContext);
 			return true;
 		}
@@ -146,6 +156,11 @@ namespace Tao.Platform.Windows
 		public static IntPtr Visual;
 
 		/// <summary>
+		/// The control of the last GetDC.
+		/// </summary>
+		public static Control Client;
+
+		/// <summary>
 		/// The X display that Mono's Windows Forms opened (XplatUIX11.DisplayHandle).
 		/// </summary>
 		public static IntPtr Display
@@ -159,6 +174,12 @@ namespace Tao.Platform.Windows
 
 		[DllImport("libX11.so.6")]
 		public static extern int XDefaultScreen(IntPtr display);
+
+		[DllImport("libX11.so.6")]
+		public static extern int XGetGeometry(IntPtr display, IntPtr drawable, out IntPtr root, out int x, out int y, out int width, out int height, out int border, out int depth);
+
+		[DllImport("libX11.so.6")]
+		public static extern int XResizeWindow(IntPtr display, IntPtr window, int width, int height);
 
 		[DllImport("libGL.so.1")]
 		public static extern IntPtr glXChooseVisual(IntPtr display, int screen, int[] attributes);

@@ -46,21 +46,34 @@ namespace PhylloTree.Tests
 				Assert.Contains("Number of Nodes:  5", program.Options.treeInfoBox.Text);
 				Assert.Contains("Depth:  2", program.Options.treeInfoBox.Text);
 				Assert.Equal(3, program.Control<ComboBox>("individualCCB").Items.Count);
+
+				// A file of one node loads and draws, coloured by level too.
+				File.WriteAllText("one.xml", "<tree><leaf/></tree>");
+				program.Control<ComboBox>("colourTypeCB").SelectedIndex = 0;
+				Load(Path.GetFullPath("one.xml"));
+				Assert.Contains("Number of Nodes:  1", program.Options.treeInfoBox.Text);
+				Assert.Single(program.Picture());
 			});
 		}
 
 		[Fact]
-		public void LoadIgnoresAMissingPathAndKeepsTheTreeForAFileThatIsNotWellFormed()
+		public void LoadIgnoresAMissingPathAndKeepsTheTreeForAFileThatIsNotWellFormedOrHoldsNoNode()
 		{
 			File.WriteAllText("broken.xml", "<tree><branch><leaf></branch></tree>");
+			File.WriteAllText("empty.xml", "<tree><declarations/></tree>");
 			program.Run(() =>
 			{
 				PhylloTree before = program.Generator.Tree;
 				Load(Path.GetFullPath("missing.xml"));
 				Load(Path.GetFullPath("broken.xml"));
+				Load(Path.GetFullPath("empty.xml"));
 
 				Assert.Same(before, program.Generator.Tree);
-				Assert.Null(new XMLReader().parseURL("broken.xml"));
+				XMLReader reader = new XMLReader();
+				Assert.Null(reader.parseURL("broken.xml"));
+				// One failure does not fail the reader's next file.
+				File.WriteAllText("good.xml", "<tree><branch><leaf/></branch></tree>");
+				Assert.NotNull(reader.parseURL("good.xml"));
 			});
 		}
 

@@ -106,10 +106,17 @@ namespace PhylloTree.Tests
 				program.Control<NumericUpDown>("minCS").Value = 100;
 				program.Control<NumericUpDown>("maxCS").Value = 200;
 				Assert.Equal(new[] { BlueToCyan(100), BlueToCyan(200) }, program.Picture().Keys.OrderBy(c => c));
+				// Min is kept below max, and max above min; the renderer gets the corrected value.
+				program.Control<NumericUpDown>("minCS").Value = 200;
+				Assert.Equal(199, program.Renderer.ColorMinValue);
+				program.Control<NumericUpDown>("maxCS").Value = 199;
+				Assert.Equal(200, program.Renderer.ColorMaxValue);
 
-				// By subtree, the first child's colour stands for its whole level.
+				// By subtree, each child of the root has its own colour, even with no children.
 				Nodes(1);
-				Assert.Equal(new[] { BlueToCyan(0), BlueToCyan(85) }, program.Picture().Keys.OrderBy(c => c));
+				Assert.Equal(new[] { BlueToCyan(0), BlueToCyan(85), BlueToCyan(170), BlueToCyan(255) }, program.Picture().Keys.OrderBy(c => c));
+				program.CreateTree(3, 2, 0);
+				Assert.Equal(4, program.Picture().Count);
 				Nodes(2);
 				Assert.Equal(new[] { BlueToCyan(0), BlueToCyan(85), BlueToCyan(170), BlueToCyan(255) }, program.Picture().Keys.OrderBy(c => c));
 

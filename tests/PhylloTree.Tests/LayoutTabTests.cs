@@ -48,6 +48,11 @@ namespace PhylloTree.Tests
 				program.Raise("angleTextBox_KeyPress", Enter);
 				Assert.Equal(Convert.ToString(slider.Value / 2.0f), text.Text);
 				Assert.Equal(45, program.Generator.Angle);
+				// So does an angle beyond the slider's 0..180.
+				text.Text = "300";
+				program.Raise("angleTextBox_KeyPress", Enter);
+				Assert.Equal("45", text.Text);
+				Assert.Equal(45, program.Generator.Angle);
 			});
 		}
 
@@ -82,6 +87,12 @@ namespace PhylloTree.Tests
 				program.Raise("cSlider_Scroll", EventArgs.Empty);
 				Assert.Equal("2.5", program.Control<TextBox>("cTextBox").Text);
 				Assert.Equal(2.5, root.getChildAt(2).C);
+				// An emptied box sends nothing; a C above 10 goes on with the slider at its end.
+				program.Control<TextBox>("cTextBox").Text = "";
+				Assert.Equal(2.5, root.getChildAt(2).C);
+				program.Control<TextBox>("cTextBox").Text = "12";
+				Assert.Equal(12, root.getChildAt(2).C);
+				Assert.Equal(100, program.Control<TrackBar>("cSlider").Value);
 
 				// Per-level C can only be set while auto spacing is off.
 				ComboBox level = program.Control<ComboBox>("individualCCB");
@@ -95,6 +106,11 @@ namespace PhylloTree.Tests
 				levelC.Value = 1.5m;
 				Assert.Equal(1.5, root.getChildAt(0).getChildAt(3).C);
 				Assert.Equal(1, root.getChildAt(0).C);
+				level.SelectedIndex = 1;
+				levelC.Value = 15;
+				Assert.Equal(15, root.getChildAt(0).C);
+				Assert.Equal("15", program.Control<TextBox>("cTextBox").Text);
+				Assert.Equal(100, program.Control<TrackBar>("cSlider").Value);
 				program.Control<CheckBox>("autoSpacingCB").Checked = true;
 				Assert.True(program.Generator.AutoSpacing);
 				Assert.False(level.Enabled);
@@ -109,10 +125,13 @@ namespace PhylloTree.Tests
 				program.Raise("TBlevelDistance_KeyPress", Enter);
 				Assert.Equal(6.5, program.Generator.LevelDistance, 6);
 				Assert.Equal(65, distanceSlider.Value);
-				distanceText.Text = "far";
-				program.Raise("TBlevelDistance_KeyPress", Enter);
-				Assert.Equal("6.5", distanceText.Text);
-				Assert.Equal(6.5, program.Generator.LevelDistance, 6);
+				foreach (string bad in new[] { "far", "25" })
+				{
+					distanceText.Text = bad;
+					program.Raise("TBlevelDistance_KeyPress", Enter);
+					Assert.Equal("6.5", distanceText.Text);
+					Assert.Equal(6.5, program.Generator.LevelDistance, 6);
+				}
 
 				double c = root.getChildAt(0).getChildAt(0).C;
 				program.Control<NumericUpDown>("CorrectionFactorNUD").Value = 0.5m;
