@@ -100,7 +100,7 @@ namespace PhylloTree
         if (active && form!=null) 
         {
           // Escape ends the loop.
-          if (keys[27]) 
+          if (keys[(int)Keys.Escape]) 
           {
             done=true;
           } 
@@ -113,9 +113,9 @@ namespace PhylloTree
 
         // F1 tears down and rebuilds the window in the other mode; the flag is cleared first so
         // one press toggles only once.
-        if (keys[112]) 
+        if (keys[(int)Keys.F1]) 
         {
-          keys[112] = false;					
+          keys[(int)Keys.F1] = false;					
           KillGLWindow();						
           fullscreen=!fullscreen;				
           if (!CreateGLWindow("PhylloTree",640,480,16,fullscreen)) 
@@ -473,19 +473,19 @@ namespace PhylloTree
         else if (eo.ActionCommand.Equals("nodetype")) 
         {
           active = true; 
-          // Shape codes: "c" 0, "t" 1, "s" 2; any other string leaves the shape unchanged.
-          if (eo.StringValue.Equals("t")) treeRenderer.NodeShape = 1;
-          else if (eo.StringValue.Equals("c")) treeRenderer.NodeShape = 0;
-          else if (eo.StringValue.Equals("s")) treeRenderer.NodeShape = 2;
+          // Any other string leaves the shape unchanged.
+          if (eo.StringValue.Equals("t")) treeRenderer.NodeShape = (int)TreeRenderer.Node_Shape.TETRAHEDRON;
+          else if (eo.StringValue.Equals("c")) treeRenderer.NodeShape = (int)TreeRenderer.Node_Shape.CUBE;
+          else if (eo.StringValue.Equals("s")) treeRenderer.NodeShape = (int)TreeRenderer.Node_Shape.PSEUDOSPHERE;
         }
         else if(eo.ActionCommand.Equals("extendparent")) 
         {
           active = true;
-          // Extend codes: "b" 0, "e" 1, "c" 2, "p" 3; other strings are ignored.
-          if (eo.StringValue.Equals("e")) treeGenerator.NodeExtend = 1;
-          else if (eo.StringValue.Equals("b")) treeGenerator.NodeExtend = 0;
-          else if (eo.StringValue.Equals("c")) treeGenerator.NodeExtend = 2;
-          else if (eo.StringValue.Equals("p")) treeGenerator.NodeExtend = 3;
+          // Other strings are ignored.
+          if (eo.StringValue.Equals("e")) treeGenerator.NodeExtend = (int)TreeGenerator.Node_Extend.NODE_EXTEND_PARENT;
+          else if (eo.StringValue.Equals("b")) treeGenerator.NodeExtend = (int)TreeGenerator.Node_Extend.NODE_BELOW_PARENT;
+          else if (eo.StringValue.Equals("c")) treeGenerator.NodeExtend = (int)TreeGenerator.Node_Extend.NODE_EXTEND_PARENT_SAME_DISTANCE;
+          else if (eo.StringValue.Equals("p")) treeGenerator.NodeExtend = (int)TreeGenerator.Node_Extend.NODE_EXTEND_PARENT_SAME_PLANE;
         }
         else if (eo.ActionCommand.Equals("leveldistance")) 
         {
@@ -617,14 +617,12 @@ namespace PhylloTree
         } 
         else if (eo.ActionCommand.Equals("saveps")) 
         {
-          int options;
           string ext;			 
           int format = eo.IntValue; 
-          options = 512;
-          // Format 2 writes eps and any other value pdf, while the 512 options value is passed to
+          // GL2PS_EPS writes eps and any other format pdf, while the options value is passed to
           // gl2ps unchanged.
-          if (format==2) ext = "eps"; else ext = "pdf";
-          ((MainWindow)form).Write(format,1,options,0,ext);
+          if (format==(int)gl2ps.Constants.GL2PS_EPS) ext = "eps"; else ext = "pdf";
+          ((MainWindow)form).Write(format,(int)gl2ps.Constants.GL2PS_NO_SORT,(int)gl2ps.Constants.GL2PS_USE_CURRENT_VIEWPORT,0,ext);
         } 
         else if (eo.ActionCommand.Equals("sampleTree")) 
         {
@@ -663,9 +661,9 @@ namespace PhylloTree
 
     private void Form_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) 
     {
-      // Records held keys for the main loop; key code 65 (A) also saves a screenshot immediately.
+      // Records held keys for the main loop; A also saves a screenshot immediately.
       keys[e.KeyValue] = true;		
-      if (e.KeyValue==65) 
+      if (e.KeyValue==(int)Keys.A) 
       {
         Rectangle bounds = this.Bounds;
         using (Bitmap bitmap = new Bitmap(bounds.Width, bounds.Height))
@@ -809,7 +807,7 @@ namespace PhylloTree
              file, we will just print a message, but even with error messages,
              this variable must be assigned to the value GL2PS_OVERFLOW or
              GL2PS_ERROR in order to stop writing new pages.)  */
-          int progress_state = 5;
+          int progress_state = (int)gl2ps.Constants.GL2PS_OVERFLOW;
 
           int buffersize = 0;
 
@@ -824,7 +822,7 @@ namespace PhylloTree
           {
             // While gl2ps reports overflow the page is redrawn with a buffer one megabyte larger
             // each pass: 1 MB, 2 MB, 3 MB.
-            while (progress_state == 5)
+            while (progress_state == (int)gl2ps.Constants.GL2PS_OVERFLOW)
             {
 
               buffersize += 1024*1024;

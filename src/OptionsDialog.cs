@@ -1241,7 +1241,7 @@ namespace PhylloTree {
 		}
 
 		private void angleTextBox_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e) {
-			if(e.KeyChar == '\x000D') {
+			if(e.KeyChar == '\r') {
 				string text = this.angleTextBox.Text;
 				float f;
 				try {
@@ -1292,7 +1292,7 @@ namespace PhylloTree {
 		}
 
 		private void TBlevelDistance_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e) {
-			if(e.KeyChar == '\x000D') {
+			if(e.KeyChar == '\r') {
 				string text = TBlevelDistance.Text;
 				try {
 					// The typed value goes on as typed; the slider counts tenths, so "3.0" puts
@@ -1502,16 +1502,14 @@ namespace PhylloTree {
         }
 
         private void saveEpsButton_Click(object sender, EventArgs e) {
-            // gl2ps format 2 writes .eps.
             EventObject eo = new EventObject("saveps");
-            eo.IntValue = 2;
+            eo.IntValue = (int)gl2ps.Constants.GL2PS_EPS;
             OnChanged(eo);
         }
 
         private void savePdfButton_Click(object sender, EventArgs e) {
-            // gl2ps format 4 writes .pdf.
             EventObject eo = new EventObject("saveps");
-            eo.IntValue = 4;
+            eo.IntValue = (int)gl2ps.Constants.GL2PS_PDF;
             OnChanged(eo);
         }
         #endregion

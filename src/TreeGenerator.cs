@@ -46,7 +46,7 @@ namespace PhylloTree
 		/// Matches Node_Extend by position: 0 below parent, 1 extend parent, 2 same distance
 		/// (curved), 3 same plane.
 		/// </summary>
-		private int nodetranslation = 2;//third option default
+		private int nodetranslation = (int)Node_Extend.NODE_EXTEND_PARENT_SAME_DISTANCE;//third option default
 		private Point3d layouttemp = new Point3d();
 		//all about debugging
 		private bool DEBUG  = false;
@@ -241,7 +241,7 @@ namespace PhylloTree
 		private bool isRegularLayout()
 		{
 			// Values 0 and 1 both keep children on a flat plane, so they share the regular layout.
-			if (this.NodeExtend == 0 || this.NodeExtend == 1)
+			if (this.NodeExtend == (int)Node_Extend.NODE_BELOW_PARENT || this.NodeExtend == (int)Node_Extend.NODE_EXTEND_PARENT)
 				return true;
 			else 
 				return false;
@@ -360,11 +360,11 @@ namespace PhylloTree
 				{
 					Console.WriteLine( "Calculate regular layout positions ... ");
 					if(!isRegularLayout())
-					{	if(this.NodeExtend == 3)
+					{	if(this.NodeExtend == (int)Node_Extend.NODE_EXTEND_PARENT_SAME_PLANE)
 					{
 						calculateLayoutExtendParentSamePlane(root, 0);
 					}
-					else if(this.NodeExtend == 2)
+					else if(this.NodeExtend == (int)Node_Extend.NODE_EXTEND_PARENT_SAME_DISTANCE)
 					{
 						calculateCurvedLayoutVariables(root, 0);
 					}
@@ -459,7 +459,7 @@ namespace PhylloTree
 				//translation
 				Point3d translation;
 				//node below parent option
-				if (this.nodetranslation == 0)
+				if (this.nodetranslation == (int)Node_Extend.NODE_BELOW_PARENT)
 				{
 					translation = new Point3d(parent.Center);
 					// Level distance is added along +Z, so each level stacks one LevelDistance
@@ -468,7 +468,7 @@ namespace PhylloTree
 					return translation;
 				}
 					//extend parent node by the c-value default option
-				else if (this.nodetranslation == 1)
+				else if (this.nodetranslation == (int)Node_Extend.NODE_EXTEND_PARENT)
 				{
 					//move just for the first level
 					if (node.Level == 1)
@@ -661,13 +661,13 @@ namespace PhylloTree
 			Console.WriteLine( "Adjusting nodes to autospace ...");
 			//first: half node on level distance
 			//second: with c adjustment to parent
-			if(NodeExtend == 0 || NodeExtend == 1)
+			if(NodeExtend == (int)Node_Extend.NODE_BELOW_PARENT || NodeExtend == (int)Node_Extend.NODE_EXTEND_PARENT)
 				autoSpaceOnPlane();
 				//perpendicular planes
-			else if(NodeExtend == 3)
+			else if(NodeExtend == (int)Node_Extend.NODE_EXTEND_PARENT_SAME_PLANE)
 				autoSpacePerpendicularPlanes();
 				//perpendicular planes but curved
-			else if(NodeExtend == 2)
+			else if(NodeExtend == (int)Node_Extend.NODE_EXTEND_PARENT_SAME_DISTANCE)
 			{
 				autoSpacePerpendicularPlanesCurved();
 			}

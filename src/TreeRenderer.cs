@@ -31,7 +31,7 @@ namespace PhylloTree
 		private int nodeListId = Gl.glGenLists(1);
 		private int auxListId = Gl.glGenLists(1);
 		
-		private int colorscale = 8;
+		private int colorscale = (int)ColorScale.Scales.HEATEDOBJECT_SCALE;
 		private int colourLeftBorder = 0;
 		private int colourRightBorder = 255;
 		private bool isLighting = false;
@@ -86,13 +86,13 @@ namespace PhylloTree
 		/// <summary>
 		/// The nodeshape. Needs to be Cube = 0, Tetrahedron = 1 or Pseudosphere = 2.
 		/// </summary>
-		private int nodeshape = 0;
+		private int nodeshape = (int)Node_Shape.CUBE;
 		public enum Node_Shape{CUBE,TETRAHEDRON,PSEUDOSPHERE}
 		
 		/// <summary>
 		/// The colouring. Needs to be byLevel = 0, subtreeLevelbysubTreeLevel = 1 or inSubtree = 2.
 		/// </summary>
-		private int colouring = 2;
+		private int colouring = (int)Colouring_Type.IN_SUBTREE;
 		
 		public enum Colouring_Type{BY_LEVEL,BY_SUBTREE,IN_SUBTREE}
 		
