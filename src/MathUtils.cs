@@ -19,7 +19,7 @@ namespace PhylloTree
 		public static double DegreeToRadian(double degree)
 		{
 			// 180 degrees becomes pi, about 3.1416; 137.5 degrees becomes about 2.3998.
-			return (double)((degree * Math.PI) / 180.0);
+			return (degree * Math.PI) / 180.0;
 		}
 
 		/// <summary>
@@ -29,7 +29,7 @@ namespace PhylloTree
 		/// <returns>converted value of parameter "radian" in degrees</returns>
 		public static double RadianToDegree(double radian)
 		{   
-			return (double) ((radian * 180)/Math.PI);
+			return (radian * 180)/Math.PI;
 
 		}
 
@@ -51,7 +51,7 @@ namespace PhylloTree
 		{
 			// Subtracts from p the part of p1 along n; n need not be unit length because dividing
 			// by its squared length normalises it.
-			Vector3d p1 = new Vector3d((Tuple3d)(p - pointOnPlane));
+			Vector3d p1 = new Vector3d(p - pointOnPlane);
 			// A zero normal n divides by zero and gives NaN coordinates.
 			Vector3d p2 = n * ((n.Dot(p1)) / n.LengthSquared());
 			return pointOnPlane + (p1-p2);			

@@ -28,7 +28,7 @@ namespace PhylloTree
 
 			dx =  X-p1.X; 
 			dy =  Y-p1.Y; 
-			return (double) (System.Math.Sqrt((double) (dx*dx + dy*dy)));
+			return System.Math.Sqrt(dx*dx + dy*dy);
 		}
 
 	}

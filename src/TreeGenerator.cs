@@ -314,7 +314,7 @@ namespace PhylloTree
 		{
 			// Radius grows with the square root of the index, which keeps seed density even: c=1
 			// and n=4 give r=2 at angle 550 degrees.
-			double r = c*Math.Sqrt( (double) n );
+			double r = c*Math.Sqrt( n );
 			double f = n*this.phyl_angle;
 			double fRadians = MathUtils.DegreeToRadian(f);
 

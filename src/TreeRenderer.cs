@@ -20,9 +20,9 @@ namespace PhylloTree
 		
 		private bool isDrawAuxData = false;
 		
-		private ColorRGB edgeColor = new ColorRGB((float)0.8,(float)0.8,(float)0.8);
-		private float nodeSize = (float)0.04;
-		private float edgeWidth = (float)0.5;
+		private ColorRGB edgeColor = new ColorRGB(0.8f,0.8f,0.8f);
+		private float nodeSize = 0.04f;
+		private float edgeWidth = 0.5f;
 		/// <summary>
 		/// Each TreeRenderer has its own list ids, generated when it is made, so a current GL
 		/// context must already exist at that point.

@@ -22,20 +22,20 @@ namespace PhylloTree
 
 		public double Length()
 		{
-			return (double) System.Math.Sqrt((double) (this.X * this.X + this.Y * this.Y));
+			return System.Math.Sqrt(this.X * this.X + this.Y * this.Y);
 		}
 
 
 		public double LengthSquared()
 		{
-			return (double) (this.X * this.X + this.Y * this.Y);
+			return this.X * this.X + this.Y * this.Y;
 		}
 
 		public void Normalize(Vector2d v1)
 		{
 			double norm;
 			// A zero-length v1 divides by zero and leaves NaN components.
-			norm = (double) (1.0/(double)System.Math.Sqrt((double) ((v1.X * v1.X) + (v1.Y * v1.Y))));
+			norm = 1.0/System.Math.Sqrt((v1.X * v1.X) + (v1.Y * v1.Y));
 		
 			this.X = v1.X * norm;
 			this.Y = v1.Y * norm;
@@ -45,7 +45,7 @@ namespace PhylloTree
 		{
 			double norm;
 			// A zero-length vector gives an infinite norm, so both components become NaN.
-			norm = 1.0/System.Math.Sqrt((double) ((this.X*this.X) + (this.Y*this.Y)));
+			norm = 1.0/System.Math.Sqrt((this.X*this.X) + (this.Y*this.Y));
 		
 			this.X *= norm;
 			this.Y *= norm;
@@ -59,7 +59,7 @@ namespace PhylloTree
 			if( vDot < -1.0) vDot = -1.0;
 			if( vDot >  1.0) vDot =  1.0;
 			// A zero-length operand still yields NaN, since the division happens before the clamp.
-			return((double) (System.Math.Acos( vDot )));
+			return System.Math.Acos( vDot );
 		}
 		
 		// OPERATORS
