@@ -46,63 +46,63 @@ namespace PhylloTree
 			ColorScale.colorscale = colorscale;
 			switch(colorscale){
 				case (int) Scales.BTC_SCALE:
-					BTC scaleA = new BTC();
+					new BTC();
 					rgb = BTC.rgb;
 					size = BTC.size;
 					break;
 				case (int) Scales.BTY_SCALE:
-					BTY scaleB = new BTY();
+					new BTY();
 					rgb = BTY.rgb;
 					size = BTY.size;
 					break;
 				case (int) Scales.GRAY_SCALE:
-					Gray scaleC = new Gray();
+					new Gray();
 					rgb = Gray.rgb;
 					size = Gray.size;
 					break;				
 				case (int) Scales.HEATEDOBJECT_SCALE:
-					HeatedObject scaleD = new HeatedObject();
+					new HeatedObject();
 					rgb = HeatedObject.rgb;
 					size = HeatedObject.size;
 					break;
 				
 				case (int) Scales.LINGRAY_SCALE:
-					LinGray scaleE = new LinGray();
+					new LinGray();
 					rgb = LinGray.rgb;
 					size = LinGray.size;
 					break;
 					
 				case (int) Scales.LOCS_SCALE:
-					LOCS scaleF = new LOCS();
+					new LOCS();
 					rgb = LOCS.rgb;
 					size = LOCS.size;
 					break;
 			
 				case (int) Scales.MAGENTA_SCALE:
-					Magenta scaleG = new Magenta();
+					new Magenta();
 					rgb = Magenta.rgb;
 					size = Magenta.size;
 					break;
 				case (int) Scales.OCS_SCALE:
-					OCS scaleH = new OCS();
+					new OCS();
 					rgb = OCS.rgb;
 					size = OCS.size;
 					break;	
 					
 				case (int) Scales.RAINBOW_SCALE:
-					Rainbow scaleI = new Rainbow();
+					new Rainbow();
 					rgb = Rainbow.rgb;
 					size = Rainbow.size;
 					break;
 					
 				case (int) Scales.DIFF_SCALE:
-					DiffColors scaleJ = new DiffColors();
+					new DiffColors();
 					rgb = DiffColors.rgb;
 					size = DiffColors.size;
 					break;
 								
 				default:
-					DiffColors scaleK = new DiffColors();
+					new DiffColors();
 					rgb = DiffColors.rgb;
 					size = DiffColors.size;
 					break;	

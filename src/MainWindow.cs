@@ -304,8 +304,7 @@ namespace PhylloTree
         low_ambient= {0.7f, 0.7f, 0.7f, 1.0f},
         low_diffuse= { 1.0f, 1.0f, 1.0f, 1.0f },
         no_mat= {0.0f, 0.0f, 0.0f, 1.0f},
-        mat_specular= { 1.0f, 1.0f, 1.0f, 1.0f },
-        no_mat2 = no_mat;
+        mat_specular= { 1.0f, 1.0f, 1.0f, 1.0f };
 
       Tao.OpenGl.Gl.glHint( Tao.OpenGl.Gl.GL_PERSPECTIVE_CORRECTION_HINT, Tao.OpenGl.Gl.GL_NICEST ); // quality
 
@@ -324,12 +323,12 @@ namespace PhylloTree
       Tao.OpenGl.Gl.glDisable( Tao.OpenGl.Gl.GL_DITHER );
 
       /* Generic Material Properties */
-      Tao.OpenGl.Gl.glMaterialfv( Tao.OpenGl.Gl.GL_FRONT_AND_BACK, Tao.OpenGl.Gl.GL_AMBIENT, no_mat2 );
-      Tao.OpenGl.Gl.glMaterialfv( Tao.OpenGl.Gl.GL_FRONT_AND_BACK, Tao.OpenGl.Gl.GL_DIFFUSE, no_mat2 );
-      Tao.OpenGl.Gl.glMaterialfv( Tao.OpenGl.Gl.GL_FRONT_AND_BACK, Tao.OpenGl.Gl.GL_SPECULAR, no_mat2 );
+      Tao.OpenGl.Gl.glMaterialfv( Tao.OpenGl.Gl.GL_FRONT_AND_BACK, Tao.OpenGl.Gl.GL_AMBIENT, no_mat );
+      Tao.OpenGl.Gl.glMaterialfv( Tao.OpenGl.Gl.GL_FRONT_AND_BACK, Tao.OpenGl.Gl.GL_DIFFUSE, no_mat );
+      Tao.OpenGl.Gl.glMaterialfv( Tao.OpenGl.Gl.GL_FRONT_AND_BACK, Tao.OpenGl.Gl.GL_SPECULAR, no_mat );
       Tao.OpenGl.Gl.glMaterialfv( Tao.OpenGl.Gl.GL_FRONT_AND_BACK, Tao.OpenGl.Gl.GL_SHININESS, base_shininess );
 
-      Tao.OpenGl.Gl.glLightfv( Tao.OpenGl.Gl.GL_LIGHT0, Tao.OpenGl.Gl.GL_AMBIENT, no_mat2 ); 
+      Tao.OpenGl.Gl.glLightfv( Tao.OpenGl.Gl.GL_LIGHT0, Tao.OpenGl.Gl.GL_AMBIENT, no_mat ); 
       Tao.OpenGl.Gl.glLightfv( Tao.OpenGl.Gl.GL_LIGHT0, Tao.OpenGl.Gl.GL_DIFFUSE, low_diffuse ); 
       Tao.OpenGl.Gl.glLightfv( Tao.OpenGl.Gl.GL_LIGHT0, Tao.OpenGl.Gl.GL_SPECULAR, low_diffuse ); 
       // A w of 1 makes this a positional light, not a directional one.
@@ -416,10 +415,8 @@ namespace PhylloTree
       Gl.glMatrixMode(Gl.GL_PROJECTION);
       Gl.glLoadIdentity();
 
-      // Used as the far clipping distance, so geometry beyond 300 units from the eye is cut off.
-      double aspectratio = 300.0;
-
-      Glu.gluPerspective(45.0, width/(double)height, 0.1, aspectratio);
+      // The far clipping distance is 300, so geometry beyond 300 units from the eye is cut off.
+      Glu.gluPerspective(45.0, width/(double)height, 0.1, 300.0);
 
       Gl.glMatrixMode(Gl.GL_MODELVIEW);
       Gl.glLoadIdentity();

@@ -565,13 +565,11 @@ namespace PhylloTree
 			}
 			else
 			{
-				Point3d result = new Point3d();
 				Vector4d homP = new Vector4d(p2d.X, p2d.Y, 0, 1);
 				// The 2D spiral point, with z=0, is mapped into the plane perpendicular to the
 				// parent direction and centred on child 0.
 				Vector4d newP = Matrix4d.Mult(((PhylloNode)parent.getChildren()[0]).TransformationMatrix, homP);
-				result = new Point3d(newP.X, newP.Y, newP.Z);
-				return result;
+				return new Point3d(newP.X, newP.Y, newP.Z);
 			}
 		}
 
@@ -756,8 +754,7 @@ namespace PhylloTree
 						tempCheck = parent;
 					}
 				}
-				int childOrder = nodeLevelOrder;
-				doRegularLayout(current, childOrder);
+				doRegularLayout(current, nodeLevelOrder);
 			}
 		}
 
@@ -874,8 +871,7 @@ namespace PhylloTree
 						tempCheck = parent;
 					}
 				}
-				int childOrder = nodeLevelOrder;
-				calculatePositionOnSubtreePlane(current, childOrder);
+				calculatePositionOnSubtreePlane(current, nodeLevelOrder);
 			}
 		}
 
@@ -976,8 +972,7 @@ namespace PhylloTree
 						tempCheck = parent;
 					}
 				}
-				int childOrder = nodeLevelOrder;
-				calculateCurvedNodePosition(current, childOrder);
+				calculateCurvedNodePosition(current, nodeLevelOrder);
 				
 			}
 		}
@@ -1035,8 +1030,7 @@ namespace PhylloTree
 									  0d, 0d, 0d, 1d);
 			
 			// Rotation is applied first, then translation, so local points end up around position.
-			Matrix4d COS = T*R;
-			return COS;
+			return T*R;
 		}
 	}
 }

@@ -180,7 +180,7 @@ namespace PhylloTree
 				if(isDrawEdge != value){
 					// Only the flag changes; drawTree reads it on every frame, so no list needs
 					// rebuilding.
-					isDrawEdge = value                                      ;
+					isDrawEdge = value;
 				}
 			}
 		}
@@ -437,7 +437,6 @@ namespace PhylloTree
 			
 			Point3d v;
 			int index;
-			PhylloTree tree = treeGenerator.Tree;
 			
 			// Each consecutive pair of indices forms one line segment in coordinates.
 			for(int i = 0;i < indexList.Length; i++)
@@ -582,8 +581,6 @@ namespace PhylloTree
 			  points[6] = new Point3d(center.X + halfsize, center.Y + halfsize, center.Z - halfsize);
 			  points[7] = new Point3d(center.X + halfsize, center.Y + halfsize, center.Z + halfsize);
 			
-			Point3d[] p = points;
-			
 			// The face normal is resent before every vertex, so each quad is flat-shaded.
 			for(int i = 0;i < 6; i++)
 			{
@@ -597,7 +594,7 @@ namespace PhylloTree
 				{
 					int index = face[j];
 					Gl.glNormal3f((float)cubeFaceNormals[i].X,(float)cubeFaceNormals[i].Y,(float)cubeFaceNormals[i].Z);
-					Gl.glVertex3f((float)p[index].X,(float)p[index].Y,(float)p[index].Z);
+					Gl.glVertex3f((float)points[index].X,(float)points[index].Y,(float)points[index].Z);
 				}
 			
 		    }		
