@@ -10,7 +10,7 @@ namespace PhylloTree {
         public static ColorRGB[] rgb;
         public LOCS()
         {
-            OCS ocs = new OCS();
+            new OCS();
             double[] luminance = new double[OCS.size];
             for (int j = 0; j < OCS.size; j++)
                 luminance[j] = Luminance(OCS.rgb[j]);

@@ -299,7 +299,7 @@ namespace PhylloTree
     {
 
       float[] 
-        base_ambient= {0f, 0f, 200f, 1f},
+        light_position= {0f, 0f, 200f, 1f},
         base_shininess= {0.5f},
         low_ambient= {0.7f, 0.7f, 0.7f, 1.0f},
         low_diffuse= { 1.0f, 1.0f, 1.0f, 1.0f },
@@ -332,7 +332,7 @@ namespace PhylloTree
       Tao.OpenGl.Gl.glLightfv( Tao.OpenGl.Gl.GL_LIGHT0, Tao.OpenGl.Gl.GL_DIFFUSE, low_diffuse ); 
       Tao.OpenGl.Gl.glLightfv( Tao.OpenGl.Gl.GL_LIGHT0, Tao.OpenGl.Gl.GL_SPECULAR, low_diffuse ); 
       // A w of 1 makes this a positional light, not a directional one.
-      Tao.OpenGl.Gl.glLightfv( Tao.OpenGl.Gl.GL_LIGHT0, Tao.OpenGl.Gl.GL_POSITION, base_ambient );
+      Tao.OpenGl.Gl.glLightfv( Tao.OpenGl.Gl.GL_LIGHT0, Tao.OpenGl.Gl.GL_POSITION, light_position );
 
       Tao.OpenGl.Gl.glDisable( Tao.OpenGl.Gl.GL_LIGHTING );
 

@@ -986,10 +986,10 @@ namespace PhylloTree
 		{
 			// A copy is normalised for the frame's z axis; direction itself gets scaled in place
 			// below, which changes the caller's vector.
-			Vector3d georg = new Vector3d(direction);
+			Vector3d zAxis = new Vector3d(direction);
 			
 			//control normal
-			georg.Normalize();
+			zAxis.Normalize();
 			
 			Vector3d norm = new Vector3d(0d, 1d, 0d);
 			
@@ -999,27 +999,27 @@ namespace PhylloTree
 			double s = direction.Dot(norm);
 			
 			direction.Multiply(s);
-			Vector3d helper = new Vector3d();
+			Vector3d yAxis = new Vector3d();
 			// Subtracts from the reference its projection onto direction, giving an axis
 			// perpendicular to it; for an exact unit projection, direction must already be unit
 			// length.
-			helper.Sub(norm, direction);
-			helper.Normalize();
-			Vector3d helper2 = new Vector3d();
+			yAxis.Sub(norm, direction);
+			yAxis.Normalize();
+			Vector3d xAxis = new Vector3d();
 			
-			helper2.Cross(georg, helper);
-			helper2.Normalize();
+			xAxis.Cross(zAxis, yAxis);
+			xAxis.Normalize();
 			    
 			// Columns are the local x, y and z axes, so local z maps onto the direction.
-			Matrix4d R = new Matrix4d(helper2.X, 
-									helper.X, 
-									georg.X, 0,
-									helper2.Y, 
-									helper.Y, 
-									georg.Y, 0,
-									helper2.Z, 
-									helper.Z, 
-									georg.Z, 0,
+			Matrix4d R = new Matrix4d(xAxis.X, 
+									yAxis.X, 
+									zAxis.X, 0,
+									xAxis.Y, 
+									yAxis.Y, 
+									zAxis.Y, 0,
+									xAxis.Z, 
+									yAxis.Z, 
+									zAxis.Z, 0,
 									      0d,
 									      0d,
 									      0d, 1);
